@@ -162,6 +162,7 @@ namespace Android.Content.Res
 	public class Resources
 	{
 		readonly Type designer;
+		XElement strings;
 
 		internal Resources (Type designer) => this.designer = designer;
 
@@ -174,7 +175,7 @@ namespace Android.Content.Res
 		public string GetString (int id) => GetString (GetResourceEntryName (id));
 
 		internal string GetString (string name) =>
-			XDocument.Load (Phone.AppFile ("Resources/values/Strings.xml")).Root.Elements ().First (s => (string) s.Attribute ("name") == name).Value;
+			(strings ??= XDocument.Load (Phone.AppFile ("Resources/values/Strings.xml")).Root).Elements ().First (s => (string) s.Attribute ("name") == name).Value;
 	}
 }
 
